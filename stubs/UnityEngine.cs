@@ -26,7 +26,7 @@ namespace UnityEngine
     public class GameObject
     {
         public string name;
-        public bool activeSelf = true;
+        public bool activeSelf { get; private set; } = true;
         public readonly List<Component> components = new List<Component>();
 
         public GameObject(string name)
@@ -190,7 +190,7 @@ namespace UnityEngine
                         if (component is MonoBehaviour script && script.enabled && obj.activeSelf && objects.Contains(obj)
                             && (method == "Start" ? started.Add(script) : started.Contains(script)))
                         {
-                            script.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(script, null);
+                            script.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(script, null);
                         }
                     }
                 }
