@@ -113,6 +113,7 @@ public static class Host
             add("HoopCollider (1)").AddComponent<Collider>();
             add("Panel").AddComponent<Collider>();
             GameObject timer = add("Timer");
+            prefab.GetComponent<BallCollide>().timer = timer;
             TimeLeft timeLeft = timer.AddComponent<TimeLeft>();
             timeLeft.timesUpPanel = add("TimesUpPanel", false);
             timeLeft.NewRecordPanel = add("NewRecordPanel", false);

@@ -3,6 +3,7 @@ using UnityEngine;
 public class BallCollide : MonoBehaviour
 {
     public GameObject sampleBall;
+    public GameObject timer;
     // Start is called before the first frame update
     void Start()
     {
@@ -24,10 +25,13 @@ public class BallCollide : MonoBehaviour
 
         if (coll.gameObject.name == "Panel")
         {
-            // Hitting the panel removes this thrown ball and shows the sample ball again for the
-            // next throw.
+            // Hitting the panel removes this thrown ball and, while the timer runs, shows the sample
+            // ball again for the next throw.
             Destroy(this.gameObject);
-            sampleBall.SetActive(true);
+            if (timer.activeSelf && timer.GetComponent<TimeLeft>().enabled)
+            {
+                sampleBall.SetActive(true);
+            }
         }
     }
 }
