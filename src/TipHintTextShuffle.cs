@@ -12,8 +12,7 @@ public class TipHintTextShuffle : MonoBehaviour
                                         "Hint: Try to aim for 130 to 200 for double points. Please watch the number on the far left corner of the screen."};
 
         // The integer Random.Range excludes its upper bound, so the index stays within the array.
-        string rndString = strings[Random.Range(0, strings.Length)];
-        displayText.text = rndString;
+        displayText.text = strings[Random.Range(0, strings.Length)];
     }
 
     // Update is called once per frame
